@@ -5,7 +5,7 @@ using Xunit;
 
 public class JobTests
 {
-    readonly Map map = new() { Size = 20 };
+    readonly Map map = new() { Size = 99 };
     static JobTests()
     {
         LingPawnDefOf.LingSpecter = new() { race = new() { thingClass = typeof(LingPawn.LingPawn) } };
@@ -61,7 +61,7 @@ public class JobTests
         Assert.True(worker.TryExecute(new() { target = map }));
         var specter = Assert.IsType<LingPawn.LingPawn>(Assert.Single(map.things));
         var cell = specter.Position;
-        Assert.True(cell.x <= 6 || cell.z <= 6 || cell.x >= 19 - 6 || cell.z >= 19 - 6);
+        Assert.True(cell.x <= 6 || cell.z <= 6 || cell.x >= 98 - 6 || cell.z >= 98 - 6);
         Assert.Equal(Faction.OfPlayer, specter.Faction);
         Assert.Single(Find.LetterStack.letters);
     }
