@@ -34,7 +34,10 @@ public static class LetterDefOf
     public static LetterDef PositiveEvent = new() { defName = "PositiveEvent" };
 }
 public record struct IntVec3(int x, int y, int z);
-public struct Rot4 { public static Rot4 Random => new(); }
+public struct Rot4
+{
+    public static Rot4 Random => new();
+}
 public class Map : IIncidentTarget
 {
     public int Size;
