@@ -13,7 +13,7 @@ namespace LingPawn
             //将饥饿度设为上限的十分之一
             needs.food.CurLevel = needs.food.MaxLevel/10;
             //伤害最多不会超过10点
-            if (dinfo.Instigator is Pawn)
+            if (dinfo.Instigator is Pawn && dinfo.Instigator != this)
             {
                 // A hit above 10 from a pawn is capped at 10, and that capped amount is then dealt
                 // back to the instigator.

@@ -27,7 +27,7 @@ public static class HediffDefOf
 }
 public static class RulePackDefOf
 {
-    public static RulePackDef Transition_Died = new() { defName = "Transition_Died" };
+    public static RulePackDef Transition_Died = new();
 }
 public static class LetterDefOf
 {

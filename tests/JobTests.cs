@@ -78,5 +78,6 @@ public class JobTests
         Assert.Equal(1, specter.DamageTaken);
         Assert.Equal(specter.needs.food.MaxLevel / 10, specter.needs.food.CurLevel);
         Assert.Equal(fromPawn ? 10 + 1 : 0, attacker.DamageTaken);
+        specter.TakeDamage(new(1, specter));
     }
 }
