@@ -15,7 +15,7 @@ namespace LingPawn
             //伤害最多不会超过10点
             if (dinfo.Instigator is Pawn && dinfo.Instigator != this)
             {
-                // A hit above 10 from a pawn is capped at 10, and that capped amount is then dealt
+                // A hit above 10 from another pawn is capped at 10, and that capped amount is then dealt
                 // back to the instigator.
                 if (dinfo.Amount > 10)
                 {
