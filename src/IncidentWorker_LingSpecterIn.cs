@@ -25,8 +25,7 @@ namespace LingPawn
             Pawn pawn = PawnGenerator.GeneratePawn(LingPawnDefOf.LingSpecter);
             // The spawn cell is a walkable cell within 6 cells of the entry cell, so the spirit
             // appears near the edge.
-            IntVec3 loc2 = CellFinder.RandomClosewalkCellNear(loc, map, 6, null);
-            GenSpawn.Spawn(pawn, loc2, map, Rot4.Random);
+            GenSpawn.Spawn(pawn, CellFinder.RandomClosewalkCellNear(loc, map, 6, null), map, Rot4.Random);
             // The faction is set after spawning, so the spirit joins the player on arrival.
             pawn.SetFaction(Faction.OfPlayer, null);
             string label = "LetterLabelLingSpecterIn".Translate();
