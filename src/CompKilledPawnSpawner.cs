@@ -38,12 +38,12 @@ namespace LingPawn
                 // false, any parent does.
                 if ((parent.Faction == Faction.OfPlayer && Props.NeedplayerFaction) || !Props.NeedplayerFaction)
                 {
-                    SetPawn(map);
+                    SpawnPawns(map);
                 }
             }
         }
 
-        private void SetPawn(Map map)
+        private void SpawnPawns(Map map)
         {
             foreach (var item in Props.pawnKinds)
             {
